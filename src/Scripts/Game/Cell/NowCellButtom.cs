@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class NowCellButtom : UnityEngine.MonoBehaviour
+{
+    private UnityEngine.Transform _game;
+
+    private void Awake()
+    {
+        _game = GameObject.Find("Game").transform;
+    }
+
+    private void Start()
+    {
+        PlayerData.Instance.updateEvent += UpdateNowCellButtom;
+    }
+
+
+    private void Update()
+    {
+    }
+
+    private void OnDestroy()
+    {
+        PlayerData.Instance.updateEvent -= UpdateNowCellButtom;
+    }
+
+    private void UpdateNowCellButtom()
+    {
+    }
+
+    private void AddDel()
+    {
+    }
+}
