@@ -56,7 +56,7 @@ public class AnimalController : MonoBehaviour
     //动物初始化
     public void InitAnimal()
     {
-        if (PlayerData.Instance.AnimalSpecies == AnimalSpecies.Default)
+        if (PlayerData.Instance.AnimalSpecies == AnimalSpecies.Sheep)
         {
             InitAnimalEvent(0);
         }
@@ -101,7 +101,7 @@ public class AnimalController : MonoBehaviour
     //动物变换
     public void ChangeAnimal()
     {
-            if (PlayerData.Instance.AnimalSpecies == AnimalSpecies.Default)
+            if (PlayerData.Instance.AnimalSpecies == AnimalSpecies.Sheep)
             {
                 for (int i = 0; i < allAnimalList.Count; i++)
                 {
@@ -277,7 +277,7 @@ public class AnimalController : MonoBehaviour
     //获取当前动物
     public Transform NowAnimal()
     {
-        if (PlayerData.Instance.AnimalSpecies == AnimalSpecies.Default)
+        if (PlayerData.Instance.AnimalSpecies == AnimalSpecies.Sheep)
         {
             return nowAnimal.GetChild(0);
         }
@@ -323,7 +323,7 @@ public class AnimalController : MonoBehaviour
     //获取预览动物
     public Transform TargetAnimal()
     {
-        if (PlayerData.Instance.AnimalSpecies == AnimalSpecies.Default)
+        if (PlayerData.Instance.AnimalSpecies == AnimalSpecies.Sheep)
         {
             return targetAnimal.GetChild(0);
         }
@@ -369,7 +369,7 @@ public class AnimalController : MonoBehaviour
     //获取选择动物的UI
     public Transform AnimalShowUI()
     {
-        if (PlayerData.Instance.chooseAnimal == AnimalSpecies.Default)
+        if (PlayerData.Instance.chooseAnimal == AnimalSpecies.Sheep)
         {
             allAnimalShow.GetChild(0).gameObject.SetActive(true);
             allAnimalShow.GetChild(1).gameObject.SetActive(false);
@@ -527,7 +527,7 @@ public class AnimalController : MonoBehaviour
     //获取选择动物的UI
     public Transform AnimalFirstShowUI()
     {
-        if (PlayerData.Instance.AnimalSpecies == AnimalSpecies.Default)
+        if (PlayerData.Instance.AnimalSpecies == AnimalSpecies.Sheep)
         {
             allAnimalShow.GetChild(0).gameObject.SetActive(true);
             allAnimalShow.GetChild(1).gameObject.SetActive(false);
@@ -688,7 +688,7 @@ public class AnimalController : MonoBehaviour
         if (PlayerData.Instance.AnimalSpecies == AnimalSpecies.Chameleon)
         {
             Debug.Log("1111111111111");
-            if (PlayerData.Instance.DayState == DayState.Daytime)
+            if (PlayerData.Instance.DayState == DayState.Day)
             {
                 for (int i = 0; i < allAnimalList.Count; i++)
                 {

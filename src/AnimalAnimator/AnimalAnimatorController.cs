@@ -39,11 +39,11 @@ public class AnimalAnimatorController : MonoBehaviour
 
     public void IsCall()
     {
-        if (PlayerData.Instance.GameState == GameState.Game)
+        if (PlayerData.Instance.GameState == GameState.Start)
         {
             if (PlayerData.Instance.DayState == DayState.Day)
             {
-                if (PlayerData.Instance.AnimalSpecies == AnimalSpecies.Bear || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Chameleon || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Cow || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Deer || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Dog || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Frog || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Rabbit)
+                if (PlayerData.Instance.AnimalSpecies == AnimalSpecies.Sheep || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Chameleon || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Cow || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Deer || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Dog || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Frog || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Rabbit)
                 {
                     animal.SetTrigger("IsCall");
                 }

@@ -38,7 +38,7 @@ public class AnimalAnimatorEvent : MonoBehaviour
     {
         if (trans)
         {
-            if (PlayerData.Instance.GameModeState != GameModeState.Challenge)
+            if (PlayerData.Instance.GameModeState != GameModeState.TimeMode)
             {
                 trans.gameObject.SetActive(false);
             }
@@ -50,7 +50,7 @@ public class AnimalAnimatorEvent : MonoBehaviour
             {
                 trans.gameObject.SetActive(true);
             }
-            else if (PlayerData.Instance.AnimalSpecies == AnimalSpecies.Bear)
+            else if (PlayerData.Instance.AnimalSpecies == AnimalSpecies.Sheep)
             {
                 trans.gameObject.SetActive(false);
             }
@@ -61,11 +61,11 @@ public class AnimalAnimatorEvent : MonoBehaviour
     {
         if (trans)
         {
-            if (PlayerData.Instance.GameModeState != GameModeState.Challenge)
+            if (PlayerData.Instance.GameModeState != GameModeState.TimeMode)
             {
                 this.transform.GetChild(2).gameObject.SetActive(false);
             }
-            else if (PlayerData.Instance.AnimalSpecies == AnimalSpecies.Bear || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Dog || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Cow || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Rabbit || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Deer || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Frog)
+            else if (PlayerData.Instance.AnimalSpecies == AnimalSpecies.Sheep || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Dog || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Cow || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Rabbit || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Deer || PlayerData.Instance.AnimalSpecies == AnimalSpecies.Frog)
             {
                 trans.gameObject.SetActive(true);
             }

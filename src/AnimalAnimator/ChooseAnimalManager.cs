@@ -9,7 +9,7 @@ public class ChooseAnimalEvent : MonoBehaviour, IDragHandler, IBeginDragHandler,
     {
         if (eventData.delta.x > 0)
         {
-            if (PlayerData.Instance.chooseAnimal != AnimalSpecies.Bear)
+            if (PlayerData.Instance.chooseAnimal != AnimalSpecies.Sheep)
             {
                 Game.Instance.newUI.LeftAnimalButtonEvent();
             }

@@ -9,7 +9,7 @@ public class ChooseModeEvent : MonoBehaviour, IDragHandler, IBeginDragHandler
     {
         if (eventData.delta.x > 0)
         {
-            if (PlayerData.Instance.GameModeState != GameModeState.Challenge)
+            if (PlayerData.Instance.GameModeState != GameModeState.TimeMode)
             {
                 newUI.LeftModeButtonEvent();
             }

@@ -22,7 +22,7 @@ public class AnimalTimeController : MonoBehaviour
     public int TimeLeft()
     {
         #region 白天
-        if (PlayerData.Instance.DayState == DayState.Daytime)
+        if (PlayerData.Instance.DayState == DayState.Day)
         {
             if (PlayerData.Instance.AnimalSpecies == default(AnimalSpecies) ||
                 PlayerData.Instance.AnimalSpecies == AnimalSpecies.Dog       ||

@@ -349,7 +349,7 @@ public class NowCell_Tap : MonoBehaviour
         if (PlayerData.Instance.GameState == GameState.Start)//游戏中
         {
             PlayerData.Instance.Time_use += Time.deltaTime;
-            if (PlayerData.Instance.GameModeState == GameModeState.NormalMode)
+            if (PlayerData.Instance.GameModeState == GameModeState.TimeMode)
             {
                 if (Input.GetMouseButtonDown(0) && !IsPointerOverGameObject(Input.mousePosition))
                 {
@@ -607,7 +607,7 @@ public class NowCell_Tap : MonoBehaviour
         {
             PlayerData.Instance.FingerState = FingerState.Click;
 
-            if (PlayerData.Instance.GameModeState == GameModeState.NormalMode || PlayerData.Instance.GameModeState == GameModeState.EndlessMode)
+            if (PlayerData.Instance.GameModeState == GameModeState.TimeMode || PlayerData.Instance.GameModeState == GameModeState.EndlessMode)
             {
                 CompareResult();
             }
@@ -775,7 +775,7 @@ public class NowCell_Tap : MonoBehaviour
 
     public void CompareResult()//对比结果 
     {
-        if (PlayerData.Instance.GameModeState == GameModeState.NormalMode && PlayerData.Instance.isFirst_TimeMode == 1)
+        if (PlayerData.Instance.GameModeState == GameModeState.TimeMode && PlayerData.Instance.isFirst_TimeMode == 1)
         {
             return;
         }
@@ -804,7 +804,7 @@ public class NowCell_Tap : MonoBehaviour
 
     IEnumerator Success()
     {
-        if (PlayerData.Instance.GameModeState == GameModeState.NormalMode)
+        if (PlayerData.Instance.GameModeState == GameModeState.TimeMode)
         {
             PlayerData.Instance.Num_success++;
             if (PlayerData.Instance.Time_use <= 3)

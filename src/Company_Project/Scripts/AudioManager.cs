@@ -253,7 +253,7 @@ public class AudioManager : MonoBehaviour
     {
         if (hasNoise)
         {
-            if (PlayerData.Instance.AnimalSpecies == AnimalSpecies.None)
+            if (PlayerData.Instance.AnimalSpecies == AnimalSpecies.Sheep)
             {
                 if (str == "Interact")
                 {

@@ -83,7 +83,7 @@ public class SaveManager
         string str = "0";
         foreach (AnimalSpecies id in PlayerData.Instance.ownAnimal)
         {
-            if (id == AnimalSpecies.None)
+            if (id == AnimalSpecies.Sheep)
             {
                 continue;
             }

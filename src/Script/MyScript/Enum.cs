@@ -44,7 +44,8 @@ public enum GameState
 {
     Start,
     Pause,
-    End
+    End,
+    Idle
 }
 // 手指状态枚举
 public enum FingerState
@@ -71,9 +72,9 @@ public enum AnimalSpecies
     Deer,   // 麋鹿
     Dog,    // 狗
     Hamster,// 仓鼠
+    Cat,    // 猫
     Fox,    // 狐狸
-    Chameleon,// 变色龙
-    Cat     // 猫
+    Chameleon// 变色龙
 }
 
 // 动物类别广枚举，活跃在白天还是夜晚

@@ -18,7 +18,7 @@ public class Prop_Tap : MonoBehaviour
 
     private void PropTap()
     {
-        if (PlayerData.Instance.GameState == GameState.Gameing)
+        if (PlayerData.Instance.GameState == GameState.Start)
         {
             if (UnityEngine.Input.GetMouseButtonDown(0))
             {
@@ -51,7 +51,7 @@ public class Prop_Tap : MonoBehaviour
         if (PlayerData.Instance.Num_TimeStill > 0 &&
             PlayerData.Instance.SpecialState != SpecialState.TimeStill)
         {
-            if (PlayerData.Instance.GameState == GameState.Gameing &&
+            if (PlayerData.Instance.GameState == GameState.Start &&
                 PlayerData.Instance.Time_left != float.PositiveInfinity)
             {
                 PlayerData.Instance.Num_TimeStill -= 1;
@@ -77,7 +77,7 @@ public class Prop_Tap : MonoBehaviour
         if (PlayerData.Instance.Num_ContinuousLighting > 0 &&
             PlayerData.Instance.SpecialState != SpecialState.ContinuousLighting)
         {
-            if (PlayerData.Instance.GameState == GameState.Gameing)
+            if (PlayerData.Instance.GameState == GameState.Start)
             {
                 PlayerData.Instance.Num_ContinuousLighting -= 1;
                 SendMessageToOther.Instance.CustomMission("使用提示道具", string.Empty);

@@ -23,13 +23,13 @@ public class TargetCell_Rotate : MonoBehaviour
 
     private void Rotate_Tar()
     {
-        if (PlayerData.Instance.GameModeState == GameModeState.ChallengelMode)
+        if (PlayerData.Instance.GameModeState == GameModeState.TimeMode)
         {
             if (PlayerData.Instance.SpecialState != SpecialState.Rotate)
             {
                 if (PlayerData.Instance.Level >= 7)
                 {
-                    if (PlayerData.Instance.GameState == GameState.Gameing)
+                    if (PlayerData.Instance.GameState == GameState.Start)
                     {
                         curTime += Time.deltaTime;
                         if (curTime >= 1)
@@ -52,7 +52,7 @@ public class TargetCell_Rotate : MonoBehaviour
             {
                 if (PlayerData.Instance.Level >= 7)
                 {
-                    if (PlayerData.Instance.GameState == GameState.Gameing)
+                    if (PlayerData.Instance.GameState == GameState.Start)
                     {
                         curTime += Time.deltaTime;
                         if (curTime >= 1)
