@@ -80,10 +80,12 @@ public class Player
         return null;
     }
 
-    /// <summary>The pointer goes down over NowLayout's cell n for a frame and up the next.</summary>
+    /// <summary>The pointer goes down over NowLayout's cell n (in a scene without it, the nth object on the
+    /// cells' layer 12) for a frame and up the next.</summary>
     public string Tap(int n)
     {
-        var cell = At("NowLayout").transform.GetChild(n);
+        var layout = At("NowLayout");
+        var cell = layout != null ? layout.transform.GetChild(n) : Host.Objects().Where(go => go.layer == 12).ElementAt(n).transform;
         var screen = Camera.main.WorldToScreenPoint(cell.position);
         Host.SetPointer(screen, true);
         Host.Frame();

@@ -85,8 +85,8 @@ public class RoundTests
         run.MatchTarget();
         run.Wait(0.5f);
         Assert.Equal(1, PlayerData.Instance.Num_success);
-        int[] target = Run.Cells("TargetLayout"), now = Run.Cells("NowLayout");
-        run.Tap(Enumerable.Range(0, 16).First(i => now[i] >= 0 && now[i] == target[i]));
+        Assert.Equal(2, PlayerData.Instance.Exp);
+        run.WrongTap();
         Assert.Equal(GameState.End, PlayerData.Instance.GameState);
         run.Wait(2.5f);
         Assert.True(Run.Shown("DeathScreen"));

@@ -57,6 +57,19 @@ public sealed class Run
         }
     }
 
+    /// <summary>A tap on a cell that already matches (Endless mode's wrong tap); levels are won until one has such a cell.</summary>
+    public void WrongTap()
+    {
+        for (int level = 0; level < 10; level++)
+        {
+            int[] target = Cells("TargetLayout"), now = Cells("NowLayout");
+            int same = Enumerable.Range(0, 16).FirstOrDefault(i => now[i] >= 0 && now[i] == target[i], -1);
+            if (same >= 0) { Tap(same); return; }
+            MatchTarget();
+            Wait(2f);
+        }
+    }
+
     /// <summary>From the main screen to a round of the chosen mode (0 Time, 1 Endless, 2 Whac-a-Mole).</summary>
     public void StartMode(int mode)
     {
