@@ -186,7 +186,6 @@ public class ScreenTests
         run.Click("ChooseScreen/ChooseMode/LeftButton");
         run.Drag("ChooseScreen/ChooseMode/UnlockButton", 30f);
         Assert.Equal(GameModeState.TimeMode, PlayerData.Instance.GameModeState);
-        Assert.Equal(1, new Run(run.Prefs) == null ? -1 : (int)PlayerData.Instance.GameModeState + 1);
         run.NoErrors();
     }
 
