@@ -94,7 +94,7 @@ public class Player
         return null;
     }
 
-    /// <summary>The screen as text: screens, texts, buttons, the grids, the audio and the GUI labels.</summary>
+    /// <summary>The screen as text: texts, buttons, the grids, the audio, renderers turned off and the GUI labels.</summary>
     public string Show()
     {
         var text = new StringBuilder();
@@ -123,6 +123,8 @@ public class Player
         foreach (var go in Host.Objects())
             foreach (var source in go.GetComponents<AudioSource>())
                 if (source.clip != null) text.AppendLine("audio " + go.name + ": " + source.clip.name + (source.isPlaying ? " (playing)" : " (stopped)"));
+        foreach (var go in Host.Objects())
+            if (go.activeInHierarchy && go.GetComponent<Renderer>() != null && !go.GetComponent<Renderer>().enabled) text.AppendLine("renderer off: " + Path(go));
         foreach (var label in Host.Labels) text.AppendLine("gui: " + label);
         return text.ToString().TrimEnd();
     }
