@@ -1,9 +1,6 @@
 // The Game scene as the host builds it: every object the scripts find by name or child index, with the
 // components they take from it and the references Unity's inspector would set. Art is blank: objects carry
 // the components (Renderer, RawImage, Image) the scripts set, and no more.
-using System;
-using System.Collections.Generic;
-using DG.Tweening;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
@@ -58,8 +55,7 @@ public static partial class GameScene
         sdk.AddComponent<ReceiveMessageFromOther>();
         Node("EventSystem").AddComponent<EventSystem>();
 
-        var world = BuildWorld();
-        var game = world.game;
+        var game = BuildWorld();
         BuildUI(game);
         game.game = game.transform;
         game.debugging = BuildDebugging();
@@ -71,12 +67,7 @@ public static partial class GameScene
         BuildSdkTest();
     }
 
-    class World
-    {
-        public Game game;
-    }
-
-    static World BuildWorld()
+    static Game BuildWorld()
     {
         var go = Node("Game");
         var game = go.AddComponent<Game>();
@@ -135,7 +126,7 @@ public static partial class GameScene
         Node("Effect_BreakIce").AddComponent<ParticleSystem>();
         Node<ParticleSystem>("Particle", Node("Effect_Success").transform);
         Node("WaterParticle").AddComponent<ParticleSystem>();
-        return new World { game = game };
+        return game;
     }
 
     static void Places(string name, Vector3 a, Vector3 b, Vector3 c, Quaternion rotation)
