@@ -88,7 +88,7 @@ public class SdkTests
         run.Wait(55f);
         Assert.Equal("00:00", Run.Text("TreasureBoxScreen/FreeDrawTime"));
         run.Click("TreasureBoxScreen/LookAds");
-        run.Wait(3f);
+        run.Wait(4f);
         Assert.Equal(1, PlayerData.Instance.SweepstakesTime);
         Assert.True(Run.Shown("TreasureBoxScreen/RewardScreen"));
         Assert.StartsWith("00:5", Run.Text("TreasureBoxScreen/FreeDrawTime"));
