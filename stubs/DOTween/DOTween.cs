@@ -12,7 +12,7 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
-    public enum Ease { Linear, OutQuad }
+    public enum Ease { Linear }
 
     public enum RotateMode { Fast }
 

@@ -48,15 +48,14 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        internal readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         internal readonly List<(string trigger, float delay, string function)> clipEvents = new List<(string, float, string)>();
         readonly List<Host.Timer> pending = new List<Host.Timer>();
 
         /// <summary>Host side: the clip behind trigger (null: the state played on activation) calls function after delay.</summary>
         public void AddClipEvent(string trigger, float delay, string function) { clipEvents.Add((trigger, delay, function)); }
 
-        public bool GetBool(string name) { return bools.TryGetValue(name, out var value) && value; }
-        public void SetBool(string name, bool value) { bools[name] = value; }
+        /// <summary>No clip plays on a bool here.</summary>
+        public void SetBool(string name, bool value) { }
         public void SetTrigger(string name) { Play(name); }
 
         internal void Play(string trigger)

@@ -188,7 +188,6 @@ namespace UnityEngine
             return Host.StartCoroutine(this, (IEnumerator)method.Invoke(this, null), methodName);
         }
         public void StopCoroutine(string methodName) { Host.StopCoroutines(this, methodName); }
-        public void StopAllCoroutines() { Host.StopCoroutines(this, null); }
 
         public void Invoke(string methodName, float time)
         {
