@@ -60,7 +60,7 @@ public static partial class GameScene
         effect.chooseScreen_wam_1 = Group(Difficulty(wam, "EasyModeButton", out language.easy, out language.easy1));
         effect.chooseScreen_wam_2 = Group(Difficulty(wam, "MediumModeButton", out language.medium, out language.medium1));
         effect.chooseScreen_wam_3 = Group(Difficulty(wam, "HardModeButton", out language.hard, out language.hard1));
-        var wamStart = Button("StartButton", wam);
+        var wamStart = Node<Button>("StartButton", wam);
         language.startWAM = wamStart.gameObject.AddComponent<Text>();
         effect.chooseScreen_wam_4 = Group(wamStart);
         Button("BackButton", wam);
@@ -130,7 +130,7 @@ public static partial class GameScene
         effect.getMoneyScreen_1 = Group(Picture("Coins", getMoney.transform));
         var lookAds = Node("LookAds", getMoney.transform).transform;
         effect.getMoneyScreen_2 = Group(lookAds);
-        Button("Button", lookAds).gameObject.AddComponent<Text>();
+        Node<Button>("Button", lookAds).gameObject.AddComponent<Text>();
         Label("Text", Node("AddMoneyInfo", settlement, false).transform);
         var share = Node("Share", settlement).transform;
         language.share = Label("Text", share);

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's object model: Object, GameObject, Component, Transform, Behaviour and
-// MonoBehaviour, with Unity's null rule, Instantiate, Destroy, SendMessage, coroutines and Invoke.
+// MonoBehaviour, with Unity's null rule, one graphic an object, Instantiate, Destroy, SendMessage, coroutines and Invoke.
 // Own code written from the scripts' calls; the player loop that drives it is in Host.cs.
 using System;
 using System.Collections;
@@ -84,6 +84,11 @@ namespace UnityEngine
         {
             foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true))
                 if (GetComponent(required.type) == null) AddComponent(required.type);
+            if (typeof(UI.Graphic).IsAssignableFrom(type) && GetComponent(typeof(UI.Graphic)) != null)
+            {
+                Host.Errors.Add(new InvalidOperationException("Can't add component '" + type.Name + "' to " + name + " because it already holds a graphic"));
+                return null;
+            }
             var component = (Component)Activator.CreateInstance(type, true);
             component.owner = this;
             components.Add(component);

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -28,6 +29,18 @@ public class ScreenTests
         Assert.Equal("翻转方块", Run.Text("MainScreen/Title/Name"));
         Assert.Equal("开始", Run.Text("MainScreen/GameButton/Text"));
     }
+
+    [Fact]
+    public void EveryScriptTheSceneHoldsLivesInAFileOfItsName()
+    {
+        new Run();
+        var files = Directory.GetFiles(Path.Combine(Root(), "src"), "*.cs", SearchOption.AllDirectories).Select(Path.GetFileNameWithoutExtension);
+        var scripts = Host.Objects().SelectMany(go => go.GetComponents<MonoBehaviour>()).Select(b => b.GetType())
+            .Where(t => t.Assembly == typeof(NewUI).Assembly).Select(t => t.Name).Distinct();
+        Assert.Empty(scripts.Except(files));
+    }
+
+    static string Root([CallerFilePath] string file = "") { return Path.Combine(Path.GetDirectoryName(file), "..", ".."); }
 
     [Fact]
     public void SettingsTurnMusicAndSoundOffAndTheNextStartKeepsThem()
@@ -222,6 +235,7 @@ public class ScreenTests
         run.Click("ChooseScreen/ChooseMode/RightButton");
         run.Click("ChooseScreen/StartButton");
         run.Click("ChooseScreen/Whack_a_Mole_Choose/HardModeButton");
+        Assert.Equal("Cost 5", Run.Text("ChooseScreen/Whack_a_Mole_Choose/StartButton"));
         run.Click("ChooseScreen/Whack_a_Mole_Choose/StartButton");
         Assert.Equal(45, PlayerData.Instance.All_money);
         Assert.True(Run.Shown("TeachingLevel/Whac_A_Mole/Step1Hard"));

@@ -8,6 +8,7 @@ public class SdkTests
     {
         var run = ScreenTests.ToSettlement();
         Assert.Equal(2, PlayerData.Instance.Deserved_money);
+        Assert.Equal("Get 2<size=30>   X2</size>", Run.Text("SettlementScreen/GetMoneyScreen/LookAds/Button"));
         run.Click("SettlementScreen/GetMoneyScreen/LookAds/Button");
         Assert.True(Run.Shown("SDKDelayMaskScreen"));
         run.Wait(1f);
