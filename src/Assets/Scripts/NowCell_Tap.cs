@@ -1106,7 +1106,7 @@ public class NowCell_Tap : MonoBehaviour
     {
         //实例化点击事件
         PointerEventData eventDataCurrentPosition =
-            new PointerEventData(UnityEngine.EventSystems.EventSystem.current);
+            new PointerEventData(EventSystem.current);
         //将点击位置的屏幕坐标赋值给点击事件
         eventDataCurrentPosition.position = new Vector2(screenPosition.x, screenPosition.y);
         List<RaycastResult> results = new List<RaycastResult>();

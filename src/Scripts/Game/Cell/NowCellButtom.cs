@@ -1,8 +1,8 @@
 using UnityEngine;
 
-public class NowCellButtom : UnityEngine.MonoBehaviour
+public class NowCellButtom : MonoBehaviour
 {
-    private UnityEngine.Transform _game;
+    private Transform _game;
 
     private void Awake()
     {

@@ -1,10 +1,12 @@
 using System.Collections;
+using System.Collections.Generic;
+using System.Text;
 using UnityEngine;
 
 public class Prop_Tap : MonoBehaviour
 {
-    private System.Text.StringBuilder targetStr = new System.Text.StringBuilder(0);
-    private System.Text.StringBuilder nowStr = new System.Text.StringBuilder(0);
+    private StringBuilder targetStr = new StringBuilder(0);
+    private StringBuilder nowStr = new StringBuilder(0);
 
     // Start is called before the first frame update
     void Start()
@@ -20,7 +22,7 @@ public class Prop_Tap : MonoBehaviour
     {
         if (PlayerData.Instance.GameState == GameState.Start)
         {
-            if (UnityEngine.Input.GetMouseButtonDown(0))
+            if (Input.GetMouseButtonDown(0))
             {
                 RaycastHit hit;
                 bool isCollider = Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition),
@@ -95,8 +97,8 @@ public class Prop_Tap : MonoBehaviour
     private void ContinuousLightingEvent()
     {
         Game.Instance.nowCell_Tap.CompareResult();
-        System.Collections.Generic.List<int> _list = new System.Collections.Generic.List<int>(0);
-        System.Collections.Generic.List<int> _resultList = new System.Collections.Generic.List<int>(0);
+        List<int> _list = new List<int>(0);
+        List<int> _resultList = new List<int>(0);
 
         targetStr = PlayerData.Instance.TargetStr;
         nowStr = PlayerData.Instance.NowStr;

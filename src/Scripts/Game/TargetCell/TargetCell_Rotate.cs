@@ -6,7 +6,7 @@ public class TargetCell_Rotate : MonoBehaviour
 {
     private Transform targetLayout;
     private float curTime;
-    private List<UnityEngine.Transform> targetList = new List<UnityEngine.Transform>(0);
+    private List<Transform> targetList = new List<Transform>(0);
 
     // Start is called before the first frame update
     void Start()
