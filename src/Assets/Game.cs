@@ -71,22 +71,22 @@ public class Game : MonoBehaviour
         nowLayoutButtom = GameObject.Find("NowLayoutButtom").transform;
         background = GameObject.Find("_Background").transform;
 
-        foreach (var item in targetLayout)
+        foreach (Transform item in targetLayout)
         {
-            targetList.Add((Transform)item);
-            ((Transform)item).GetComponent<Renderer>().material.color = Color.black;
-            ((Transform)item).GetComponent<CellValue>().cell_Value = 0;
+            targetList.Add(item);
+            item.GetComponent<Renderer>().material.color = Color.black;
+            item.GetComponent<CellValue>().cell_Value = 0;
         }
-        foreach (var item in nowLayout)
+        foreach (Transform item in nowLayout)
         {
-            nowList.Add((Transform)item);
-            ((Transform)item).GetComponent<Renderer>().material.color = Color.black;
-            ((Transform)item).GetComponent<CellValue>().cell_Value = 0;
+            nowList.Add(item);
+            item.GetComponent<Renderer>().material.color = Color.black;
+            item.GetComponent<CellValue>().cell_Value = 0;
         }
-        foreach (var item in nowLayoutButtom)
+        foreach (Transform item in nowLayoutButtom)
         {
-            nowListButtom.Add((Transform)item);
-            ((Transform)item).GetComponent<Renderer>().material.color = Color.black;
+            nowListButtom.Add(item);
+            item.GetComponent<Renderer>().material.color = Color.black;
         }
     }
 
