@@ -25,13 +25,13 @@ public class AnimalAnimatorController : MonoBehaviour
 
     }
 
-    public void IsDay(bool a)
+    public void IsDay(bool isDay)
     {
-        if (a)
+        if (isDay)
         {
             animal.SetBool("IsDay", true);
         }
-        else if (!a)
+        else if (!isDay)
         {
             animal.SetBool("IsDay", false);
         }

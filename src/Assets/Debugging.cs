@@ -13,7 +13,7 @@ public class Debugging : MonoBehaviour
     private float m_LastUpdateShowTime;
     private int m_FrameUpdate;
     private float m_FPS;
-    int num = 0;
+    int guiCalls = 0;
     int showFrate = 0;
     private GUIStyle style = new GUIStyle();
 
@@ -78,11 +78,11 @@ public class Debugging : MonoBehaviour
     /// </summary>
     void OnGUI()
     {
-        num++;
+        guiCalls++;
 
-        if (num >= 20)
+        if (guiCalls >= 20)
         {
-            num = 0;
+            guiCalls = 0;
             showFrate = (int)m_FPS;
         }
         GUI.Label(new Rect(Screen.width/2, 0, 100, 100), "FPS: " + showFrate, style);

@@ -19,7 +19,7 @@ public class NowCell_Tap : MonoBehaviour
     private GameObject effect_tap;
     private GameObject effect_breakice;
     private ParticleSystem effect_success;
-    bool boolTemp;
+    bool cellFound;
     public List<int> usedCell = new List<int>()
     {
         1,
@@ -86,7 +86,7 @@ public class NowCell_Tap : MonoBehaviour
                         return;
                     }
 
-                    bool boolt = false;
+                    bool alreadyTapped = false;
                     if (tapList.Count == 0)
                     {
                         tapList.Add(hit.transform);
@@ -96,11 +96,11 @@ public class NowCell_Tap : MonoBehaviour
                     {
                         if (hit.transform == tapList[i])
                         {
-                            boolt = true;
+                            alreadyTapped = true;
                         }
                     }
 
-                    if (!boolt)
+                    if (!alreadyTapped)
                     {
                         tapList.Add(hit.transform);
                         AddList(hit.transform);
@@ -153,7 +153,7 @@ public class NowCell_Tap : MonoBehaviour
                     return;
                 }
 
-                bool boolt = false;
+                bool alreadyTapped = false;
                 if (tapList.Count == 0)
                 {
                     tapList.Add(hit.transform);
@@ -163,11 +163,11 @@ public class NowCell_Tap : MonoBehaviour
                 {
                     if (hit.transform == tapList[i])
                     {
-                        boolt = true;
+                        alreadyTapped = true;
                     }
                 }
 
-                if (!boolt)
+                if (!alreadyTapped)
                 {
                     tapList.Add(hit.transform);
                     AddList(hit.transform);
@@ -631,7 +631,7 @@ public class NowCell_Tap : MonoBehaviour
     public void CreateMouseEvent()
     {
         curTime = 0;
-        boolTemp = false;
+        cellFound = false;
         int[] temp = { 1, 2, 3, 5, 6, 7, 9, 10, 11 };
         while (usedCell.Count > 0)
         {
@@ -640,12 +640,12 @@ public class NowCell_Tap : MonoBehaviour
             {
                 if (cellValue == usedCell[i])
                 {
-                    boolTemp = true;
+                    cellFound = true;
                     usedCell.Remove(cellValue);
                     break;
                 }
             }
-            if (boolTemp)
+            if (cellFound)
             {
                 CellEvent(cellValue - 1);
                 break;
@@ -691,15 +691,15 @@ public class NowCell_Tap : MonoBehaviour
           Resources.Load<Material>(PlayerData.Instance.CellInactiveMaterialPath());
         CorrespondCell(trans).GetComponent<Renderer>().material =
              Resources.Load<Material>(PlayerData.Instance.CellInactiveMaterialPath());
-        bool addPar = true;
+        bool addBack = true;
         foreach (var item in usedCell)
         {
             if (item == trans.GetComponent<CellValue>().Num())
             {
-                addPar = false;
+                addBack = false;
             }
         }
-        if (addPar)
+        if (addBack)
         {
             usedCell.Add(trans.GetComponent<CellValue>().Num());
         }
@@ -714,15 +714,15 @@ public class NowCell_Tap : MonoBehaviour
           Resources.Load<Material>(PlayerData.Instance.CellInactiveMaterialPath());
         CorrespondCell(trans).GetComponent<Renderer>().material =
        Resources.Load<Material>(PlayerData.Instance.CellInactiveMaterialPath());
-        bool addPar = true;
+        bool addBack = true;
         foreach (var item in usedCell)
         {
             if (item == trans.GetComponent<CellValue>().Num())
             {
-                addPar = false;
+                addBack = false;
             }
         }
-        if (addPar)
+        if (addBack)
         {
             usedCell.Add(trans.GetComponent<CellValue>().Num());
         }
@@ -734,15 +734,15 @@ public class NowCell_Tap : MonoBehaviour
         _trans.GetChild(0).position = new Vector3(-100, -100, -100);
 
         yield return new WaitForSeconds(2f);
-        bool addPar = true;
+        bool addBack = true;
         foreach (var item in usedCell)
         {
             if (item == _trans.GetComponent<CellValue>().Num())
             {
-                addPar = false;
+                addBack = false;
             }
         }
-        if (addPar)
+        if (addBack)
         {
             usedCell.Add(_trans.GetComponent<CellValue>().Num());
         }
