@@ -19,6 +19,7 @@ public class RoundTests
 
         float before = PlayerData.Instance.Time_left;
         run.MatchTarget();
+        run.Tap(2); // released again, off any cell, before the next level comes: counted once
         run.Wait(0.5f);
 
         int bonus = Game.Instance.animalTimeController.TimeLeft();

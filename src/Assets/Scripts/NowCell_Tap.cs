@@ -20,6 +20,7 @@ public class NowCell_Tap : MonoBehaviour
     private GameObject effect_breakice;
     private ParticleSystem effect_success;
     bool cellFound;
+    bool isSucceeding;
     public List<int> usedCell = new List<int>()
     {
         1,
@@ -795,8 +796,9 @@ public class NowCell_Tap : MonoBehaviour
 
         if (PlayerData.Instance.TargetStr.Equals(PlayerData.Instance.NowStr))
         {
-            if (PlayerData.Instance.GameState == GameState.Start)
+            if (PlayerData.Instance.GameState == GameState.Start && !isSucceeding)
             {
+                isSucceeding = true;
                 StartCoroutine(Success());
             }
         }
@@ -822,6 +824,7 @@ public class NowCell_Tap : MonoBehaviour
                 PlayerData.Instance.Deserved_money += PlayerData.Instance.Now_addmoney;
             }
             yield return new WaitForSeconds(0.3f);
+            isSucceeding = false;
             Game.Instance.initGame.Init_Success();
         }
         else if (PlayerData.Instance.GameModeState == GameModeState.EndlessMode)
@@ -845,6 +848,7 @@ public class NowCell_Tap : MonoBehaviour
                 PlayerData.Instance.Deserved_money += PlayerData.Instance.Now_addmoney;
             }
             yield return new WaitForSeconds(0.3f);
+            isSucceeding = false;
             Game.Instance.initGame.Init_Success();
         }
         else
@@ -862,6 +866,7 @@ public class NowCell_Tap : MonoBehaviour
                               : 0)) + 1;
             }
             yield return new WaitForSeconds(0.3f);
+            isSucceeding = false;
             Game.Instance.initGame.Init_Success();
         }
     }
