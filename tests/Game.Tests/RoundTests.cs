@@ -58,6 +58,32 @@ public class RoundTests
     }
 
     [Fact]
+    public void AtLevelTenADisturbingCellComesAtMostHalfTheTimeInTimeAndEndlessMode()
+    {
+        var run = new Run(seed: Run.SkipTutorials);
+        run.StartMode(0);
+        run.Wait(2.5f);
+        Random.InitState(17);
+        foreach (var mode in new[] { GameModeState.TimeMode, GameModeState.EndlessMode })
+        {
+            PlayerData.Instance.GameModeState = mode;
+            PlayerData.Instance.Level = 10;
+            int boards = 0, disturbed = 0;
+            for (int n = 0; n < 2000; n++)
+            {
+                Game.Instance.initGame.Init_Success();
+                // the first inactive target cell of a 2x2 board with at most 2 white cells: its chance alone decides it
+                int first = System.Array.IndexOf(Run.Cells("TargetLayout"), 0);
+                if (first < 0 || PlayerData.Instance.Cell_white > 2) continue;
+                boards++;
+                if (Run.Cells("NowLayout")[first] == 1) disturbed++;
+            }
+            Assert.InRange(disturbed / (float)boards, 0.44f, 0.54f);
+        }
+        run.NoErrors();
+    }
+
+    [Fact]
     public void TimeModeClockRunningOutBringsTheDeathScreenAndTheSettlementKeepsTheBest()
     {
         var run = new Run(seed: Run.SkipTutorials);

@@ -53,7 +53,7 @@ public class NowCell_Show : MonoBehaviour
                     if(i==0 || i==1 || i==2 || i==4 || i==5|| i==6 || i==8 || i==9 || i==10)
                     {
                         int num2 = UnityEngine.Random.Range(1,101);
-                        if(num2 < ((25 + 5 * (PlayerData.Instance.Level - 6) < 50) ? (25 + 5 * (PlayerData.Instance.Level - 3)) : 50))
+                        if(num2 < ((25 + 5 * (PlayerData.Instance.Level - 3) < 50) ? (25 + 5 * (PlayerData.Instance.Level - 3)) : 50))
                         {
                             this.nowList[i].GetComponent<CellValue>().cell_Value = 1;
                             this.nowList[i].GetComponent<Renderer>().material = Resources.Load<Material>(PlayerData.Instance.CellActiveMaterialPath());
@@ -68,7 +68,7 @@ public class NowCell_Show : MonoBehaviour
                     if(i==0 || i==1 || i==4 || i==5)
                     {
                         int num3 = UnityEngine.Random.Range(1,101);
-                        if(num3 < ((25 + 5 * (PlayerData.Instance.Level - 6) < 50) ? (25 + 5 * (PlayerData.Instance.Level - 3)) : 50))
+                        if(num3 < ((25 + 5 * (PlayerData.Instance.Level - 3) < 50) ? (25 + 5 * (PlayerData.Instance.Level - 3)) : 50))
                         {
                             this.nowList[i].GetComponent<CellValue>().cell_Value = 1;
                             this.nowList[i].GetComponent<Renderer>().material = Resources.Load<Material>(PlayerData.Instance.CellActiveMaterialPath());
@@ -84,7 +84,7 @@ public class NowCell_Show : MonoBehaviour
                     || i==7 || i==8 || i==9 || i==10 || i==11 || i==12 || i==13 || i==14|| i==15)
                     {
                         int num1 = UnityEngine.Random.Range(1,101);
-                        if(num1 < ((25 + 5 * (PlayerData.Instance.Level - 6) < 50) ? (25 + 5 * (PlayerData.Instance.Level - 3)) : 50))
+                        if(num1 < ((25 + 5 * (PlayerData.Instance.Level - 3) < 50) ? (25 + 5 * (PlayerData.Instance.Level - 3)) : 50))
                         {
                             this.nowList[i].GetComponent<CellValue>().cell_Value = 1;
                             this.nowList[i].GetComponent<Renderer>().material = Resources.Load<Material>(PlayerData.Instance.CellActiveMaterialPath());
@@ -126,7 +126,7 @@ public class NowCell_Show : MonoBehaviour
                     if(i==0 || i==1 || i==2 || i==4 || i==5|| i==6 || i==8 || i==9 || i==10)
                     {
                         int num2 = UnityEngine.Random.Range(1,101);
-                        if(num2 < ((25 + 5 * (PlayerData.Instance.Level - 6) < 50) ? (25 + 5 * (PlayerData.Instance.Level - 3)) : 50))
+                        if(num2 < ((25 + 5 * (PlayerData.Instance.Level - 3) < 50) ? (25 + 5 * (PlayerData.Instance.Level - 3)) : 50))
                         {
                             this.nowList[i].GetComponent<CellValue>().cell_Value = 1;
                             this.nowList[i].GetComponent<Renderer>().material = Resources.Load<Material>(PlayerData.Instance.CellActiveMaterialPath());
@@ -141,7 +141,7 @@ public class NowCell_Show : MonoBehaviour
                     if(i==0 || i==1 || i==4 || i==5)
                     {
                         int num3 = UnityEngine.Random.Range(1,101);
-                        if(num3 < ((25 + 5 * (PlayerData.Instance.Level - 6) < 50) ? (25 + 5 * (PlayerData.Instance.Level - 3)) : 50))
+                        if(num3 < ((25 + 5 * (PlayerData.Instance.Level - 3) < 50) ? (25 + 5 * (PlayerData.Instance.Level - 3)) : 50))
                         {
                             this.nowList[i].GetComponent<CellValue>().cell_Value = 1;
                             this.nowList[i].GetComponent<Renderer>().material = Resources.Load<Material>(PlayerData.Instance.CellActiveMaterialPath());
@@ -157,7 +157,7 @@ public class NowCell_Show : MonoBehaviour
                     || i==7 || i==8 || i==9 || i==10 || i==11 || i==12 || i==13 || i==14|| i==15)
                     {
                         int num1 = UnityEngine.Random.Range(1,101);
-                        if(num1 < ((25 + 5 * (PlayerData.Instance.Level - 6) < 50) ? (25 + 5 * (PlayerData.Instance.Level - 3)) : 50))
+                        if(num1 < ((25 + 5 * (PlayerData.Instance.Level - 3) < 50) ? (25 + 5 * (PlayerData.Instance.Level - 3)) : 50))
                         {
                             this.nowList[i].GetComponent<CellValue>().cell_Value = 1;
                             this.nowList[i].GetComponent<Renderer>().material = Resources.Load<Material>(PlayerData.Instance.CellActiveMaterialPath());
