@@ -2,12 +2,15 @@
 // native SDK stand-in (NativeSdk.cs).
 namespace UnityEngine
 {
-    public class AndroidJavaObject
+    public class AndroidJavaObject : System.IDisposable
     {
         internal readonly string className;
         internal AndroidJavaObject(string className) { this.className = className; }
 
         public void CallStatic(string methodName, params object[] args) { NativeSdk.Call(methodName, args); }
+
+        /// <summary>Nothing to release: the stand-in holds no Java reference.</summary>
+        public void Dispose() { }
     }
 
     public class AndroidJavaClass : AndroidJavaObject

@@ -72,8 +72,8 @@ public class SendMessageToOther : MonoBehaviour
         {
             if (Application.platform == RuntimePlatform.Android)
             {
-                AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-                AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+                using AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+                using AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
                 jo.CallStatic("_BuyRemoveAds");
             }
             else if (Application.platform == RuntimePlatform.IPhonePlayer)
@@ -93,8 +93,8 @@ public class SendMessageToOther : MonoBehaviour
     {
         if (Application.platform == RuntimePlatform.Android)
         {
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+            using AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
             jo.CallStatic("_OpenRewardedVideo");
             Debug.Log("_OpenRewardedVideo");
         }
@@ -118,8 +118,8 @@ public class SendMessageToOther : MonoBehaviour
         {
             if (Application.platform == RuntimePlatform.Android)
             {
-                AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-                AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+                using AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+                using AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
                 jo.CallStatic("_OpenInterstitial");
                 Debug.Log("_OpenInterstitial");
             }
@@ -146,8 +146,8 @@ public class SendMessageToOther : MonoBehaviour
         {
             if (Application.platform == RuntimePlatform.Android)
             {
-                AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-                AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+                using AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+                using AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
                 jo.CallStatic("_OpenBanner");
                 Debug.Log("_OpenBanner");
             }
@@ -166,8 +166,8 @@ public class SendMessageToOther : MonoBehaviour
     {
         if (Application.platform == RuntimePlatform.Android)
         {
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+            using AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
             jo.CallStatic("_CloseBanner");
             Debug.Log("_CloseBanner");
         }
@@ -187,8 +187,8 @@ public class SendMessageToOther : MonoBehaviour
     {
         if (Application.platform == RuntimePlatform.Android)
         {
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+            using AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
             jo.CallStatic("_Share");
         }
         else if (Application.platform == RuntimePlatform.IPhonePlayer)
@@ -207,8 +207,8 @@ public class SendMessageToOther : MonoBehaviour
     {
         if (Application.platform == RuntimePlatform.Android)
         {
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+            using AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
             jo.CallStatic("_MissionStart",missionName);
         }
         else if (Application.platform == RuntimePlatform.IPhonePlayer)
@@ -224,8 +224,8 @@ public class SendMessageToOther : MonoBehaviour
     {
         if (Application.platform == RuntimePlatform.Android)
         {
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+            using AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
             jo.CallStatic("_MissionSuccess", missionName);
         }
         else if (Application.platform == RuntimePlatform.IPhonePlayer)
@@ -241,8 +241,8 @@ public class SendMessageToOther : MonoBehaviour
     {
         if (Application.platform == RuntimePlatform.Android)
         {
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+            using AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
             jo.CallStatic("_MissionFailed", missionName,reason);
         }
         else if (Application.platform == RuntimePlatform.IPhonePlayer)
@@ -258,8 +258,8 @@ public class SendMessageToOther : MonoBehaviour
     {
         if (Application.platform == RuntimePlatform.Android)
         {
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+            using AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
             jo.CallStatic("_CustomMission", missionName, missionValue);
         }
         else if (Application.platform == RuntimePlatform.IPhonePlayer)
