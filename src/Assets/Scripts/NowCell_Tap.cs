@@ -824,7 +824,6 @@ public class NowCell_Tap : MonoBehaviour
                 PlayerData.Instance.Deserved_money += PlayerData.Instance.Now_addmoney;
             }
             yield return new WaitForSeconds(0.3f);
-            isSucceeding = false;
             Game.Instance.initGame.Init_Success();
         }
         else if (PlayerData.Instance.GameModeState == GameModeState.EndlessMode)
@@ -848,7 +847,6 @@ public class NowCell_Tap : MonoBehaviour
                 PlayerData.Instance.Deserved_money += PlayerData.Instance.Now_addmoney;
             }
             yield return new WaitForSeconds(0.3f);
-            isSucceeding = false;
             Game.Instance.initGame.Init_Success();
         }
         else
@@ -866,9 +864,9 @@ public class NowCell_Tap : MonoBehaviour
                               : 0)) + 1;
             }
             yield return new WaitForSeconds(0.3f);
-            isSucceeding = false;
             Game.Instance.initGame.Init_Success();
         }
+        isSucceeding = false;
     }
 
     void AddList(Transform trans)
